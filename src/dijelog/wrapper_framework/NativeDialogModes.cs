@@ -1,0 +1,8 @@
+namespace NativeDialogModes
+{
+	public enum eModes : int
+	{
+		WEBVIEW_DIALOG_MODE = 0,
+		FAST_APP_SWITCH_SHARE_DIALOG
+	}
+}
