@@ -14,6 +14,7 @@ static partial class Scenes
         moreGames = moreGamesAddress;
         Host.RegisterScene("Splash", Splash);
         Host.RegisterScene("ScenaBiranje", ScenaBiranje);
+        for (int i = 1; i <= 4; i++) Host.RegisterScene("Mecka" + i + "Scena", MeckaScena);
     }
 
     static GameObject Obj(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0, bool active = true)

@@ -15,28 +15,43 @@ public class PushtajAnimGlavna : MonoBehaviour
 
     void OnEnable()
     {
-        bool MozeAnim = true;
+        MozeAnim = true;
     }
     void Update()
     {
         if (MozeAnim == true)
         {
             MozeAnim = false;
+            StartCoroutine(PustiAnimaciju());
         }
     }
 
     IEnumerator PustiAnimaciju()
     {
-        return null;
+        for (int i = 0; i < 3; i++)
+        {
+            yield return new WaitForSeconds(Random.Range(2f, 4f));
+            yield return StartCoroutine(Trepni());
+        }
+        yield return StartCoroutine(Zevaj());
+        MozeAnim = true;
     }
 
     IEnumerator Trepni()
     {
-        return null;
+        OciOtvorene.SetActive(false);
+        OciZatvorene.SetActive(true);
+        yield return new WaitForSeconds(0.2f);
+        OciZatvorene.SetActive(false);
+        OciOtvorene.SetActive(true);
     }
 
     IEnumerator Zevaj()
     {
-        return null;
+        UstaZatvorena.SetActive(false);
+        UstaOtvorena.SetActive(true);
+        yield return new WaitForSeconds(1.5f);
+        UstaOtvorena.SetActive(false);
+        UstaZatvorena.SetActive(true);
     }
 }
