@@ -81,12 +81,7 @@ static partial class Scenes
         Add<MeshFilter>("Oznaka", mecka, 0, -4, -1).gameObject.AddComponent<MyAtlas>();
 
         // The curtain: kept across the way home, where UnistiZavesu12 lifts it.
-        gs.Zavesa = Obj("ZavesaMenjanje", null, 0, 0, -18, false);
-        gs.Zavesa.AddComponent<Animation>();
-        gs.Zavesa.AddComponent<AudioSource>();
-        gs.Zavesa.AddComponent<DontDestoy>();
-        gs.zavesaL = Obj("ZavesaL", gs.Zavesa, -9, 0);
-        gs.zavesaD = Obj("ZavesaD", gs.Zavesa, 9, 0);
+        gs.Zavesa = Curtain("ZavesaMenjanje", -18, out gs.zavesaL, out gs.zavesaD);
         gs.zavesaMuzika = gs.Zavesa;
 
         // The buttons: the two groups of categories on the left, the items at the bottom, the rest on the right.

@@ -45,6 +45,18 @@ static partial class Scenes
     static T Add<T>(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0) where T : Component =>
         Obj(name, parent, x, y, z).AddComponent<T>();
 
+    // A curtain, with its sound, that keeps itself across a load once shown; a scene's script lifts it.
+    static GameObject Curtain(string name, float z, out GameObject left, out GameObject right)
+    {
+        var g = Obj(name, null, 0, 0, z, false);
+        g.AddComponent<Animation>();
+        g.AddComponent<AudioSource>();
+        g.AddComponent<DontDestoy>();
+        left = Obj("ZavesaL", g, -9, 0);
+        right = Obj("ZavesaD", g, 9, 0);
+        return g;
+    }
+
     static void MainCamera() => Add<Camera>("Main Camera", null, 0, 0, -10).orthographicSize = 10;
 
     static void Splash()
@@ -89,12 +101,7 @@ static partial class Scenes
         bg.katanac4 = Obj("Katanac4", bg.cudovistaColider[3], 0, 0, -0.5f);
 
         // The curtain: kept across the load into a dress-up scene, which lifts it.
-        bg.Zavesa = Obj("ZavesaIzPrve", null, 0, 0, -6, false);
-        bg.Zavesa.AddComponent<Animation>();
-        bg.Zavesa.AddComponent<AudioSource>();
-        bg.Zavesa.AddComponent<DontDestoy>();
-        bg.zavesaL = Obj("ZavesaL", bg.Zavesa, -9, 0);
-        bg.zavesaD = Obj("ZavesaD", bg.Zavesa, 9, 0);
+        bg.Zavesa = Curtain("ZavesaIzPrve", -6, out bg.zavesaL, out bg.zavesaD);
 
         var dugmici = Obj("Dugmici");
         var desno = Obj("DugmiciDesno", dugmici, 15, 0);
