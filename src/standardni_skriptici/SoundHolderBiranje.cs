@@ -75,7 +75,7 @@ public class SoundHolderBiranje : MonoBehaviour {
 		}
 		if (vibracija)
 		{
-
+			Handheld.Vibrate();
 		}
 		
 	}

@@ -35,7 +35,7 @@ public class SoundHolderGlavna : MonoBehaviour {
             PadajuciMenu.Play();
         }
         if (SoundHolderBiranje.vibracija == true)
-        { }
+        { Handheld.Vibrate(); }
     }
 
     public void PlayPromenaMenu()
@@ -46,7 +46,7 @@ public class SoundHolderGlavna : MonoBehaviour {
             PromenaMenu.Play();
         }
         if (SoundHolderBiranje.vibracija == true)
-        { }
+        { Handheld.Vibrate(); }
     }
 
     public void PlayClick()
@@ -56,7 +56,7 @@ public class SoundHolderGlavna : MonoBehaviour {
             Click.Play();
         }
         if (SoundHolderBiranje.vibracija == true)
-        { }
+        { Handheld.Vibrate(); }
     }
 
     public void PlayDugmeElemGrave()
@@ -66,7 +66,7 @@ public class SoundHolderGlavna : MonoBehaviour {
             DugmiciElemGrave.Play();
         }
         if (SoundHolderBiranje.vibracija == true)
-        { }
+        { Handheld.Vibrate(); }
     }
     public void StopDugmeElemGrave()
     {
@@ -75,7 +75,7 @@ public class SoundHolderGlavna : MonoBehaviour {
             DugmiciElemGrave.Stop();
         }
         if (SoundHolderBiranje.vibracija == true)
-        { }
+        { Handheld.Vibrate(); }
     }
     public void PustiZvukDugme()
     {
@@ -84,7 +84,7 @@ public class SoundHolderGlavna : MonoBehaviour {
             DugmeZvuk.Play();
         }
         if (SoundHolderBiranje.vibracija == true)
-        { }
+        { Handheld.Vibrate(); }
     }
 
     public void PustiSlikaj()
@@ -94,7 +94,7 @@ public class SoundHolderGlavna : MonoBehaviour {
             SlikanjeZvuk.Play();
         }
         if (SoundHolderBiranje.vibracija == true)
-        { }
+        { Handheld.Vibrate(); }
     }
 
     public void PustiShuffle()
@@ -104,13 +104,14 @@ public class SoundHolderGlavna : MonoBehaviour {
             ShuffleZvuk.Play();
         }
         if (SoundHolderBiranje.vibracija == true)
-        { }
+        { Handheld.Vibrate(); }
     }
 
     public void Magija()
     {
         if (SoundHolderBiranje.zvuk == true)
         {
+            MagijaZvuk.Play();
         }
     }
 
