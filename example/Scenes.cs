@@ -192,8 +192,5 @@ static partial class Scenes
         podesi.bannerPrefab.AddComponent<IgraPodaci>();
         podesi.bannerPrefab.AddComponent<BoxCollider>();
         Add<SpriteRenderer>("slika", podesi.bannerPrefab);
-
-        // Glavna goes last among the roots, so the panels' scripts update before BiranjeGlavna and see the back key too.
-        glavna.transform.parent = null;
     }
 }

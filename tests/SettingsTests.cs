@@ -18,6 +18,19 @@ public class SettingsTests : Play
     }
 
     [Fact]
+    public void MusicTurnedOffStaysOffInTheDressUpSceneWhoseMagicPlays()
+    {
+        Start();
+        Run("click DugmeSound", "click DugmeMuzika", "click DugmeBack", "click Mecka1Menu");
+        Assert.False(Get<AudioSource>("ZavesaIzPrve").enabled);
+        Run("wait 1");
+        Assert.False(Get<AudioSource>("PozadineDodaci/PozadinaDodaciUlica").enabled);
+        Assert.False(Get<GlavnaSkripta>("Glavna").zavesaMuzika.GetComponent<AudioSource>().enabled);
+        Run("click PozadinaMenjajj");
+        Assert.True(Get<AudioSource>("SoundHolder/MagijaZvuk").isPlaying);
+    }
+
+    [Fact]
     public void APressVibratesOnlyWhileVibrationIsOn()
     {
         Start();

@@ -198,7 +198,7 @@ public class BiranjeGlavna : MonoBehaviour
             }
             else if (EkranSettings.activeSelf == true)
             {
-                EkranSettings.SetActive(false);
+                EkranSettings.SendMessage("SacuvajIZatvori");
 
             }
             else if (moreGames.activeSelf == true)
