@@ -58,7 +58,7 @@ public class ShopSkripta : MonoBehaviour {
                     else if (izlazniRaycast == "btnBuyVamp")
                     {
                         ButtonCom.SendMessage("ButtonClick", "Shop***" + izlazniRaycast);
-                        if (!BiranjeGlavna.unlocked3)
+                        if (!BiranjeGlavna.unlocked4)
                         {
                             Kontrolor.SendMessage("KupiMecku4");
                         }

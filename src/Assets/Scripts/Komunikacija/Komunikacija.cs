@@ -9,32 +9,32 @@ public class Komunikacija : MonoBehaviour {
 	
     public void Reklame()
      { 
-
+        PozoviAktivnost("Reklame");
     }
 
     public void DrugeReklame()
     {
-
+        PozoviAktivnost("DrugeReklame");
     }
 
     public void Oceni()
     {
-
+        PozoviAktivnost("Oceni");
     }
 
     public void UgasiReklame()
     {
-
+        PozoviAktivnost("UgasiReklame");
     }
 
     public void MoreApps()
     { 
-        		
+        PozoviAktivnost("MoreApps");
     }
 
     public void Facebook(string putanja)
     {
-        
+        PozoviAktivnost("Facebook", putanja);
     }
 
 
@@ -48,44 +48,48 @@ public class Komunikacija : MonoBehaviour {
 
     public void Wallpaper(string putanja)
     {
-            
+        PozoviAktivnost("Wallpaper", putanja);
     }
 
     public void SaveToSD(string putanja)
     {
-           
+        PozoviAktivnost("SaveToSD", putanja);
     }
 	
 	public void Share(string putanja)
 	{
 		KontroloriOS.SendMessage("postScore",putanja);
-		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer")){
-            using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")){
-                jo.Call("Share",putanja);
-            }
-		}
+		PozoviAktivnost("Share",putanja);
 	}
 	
 	public void UcitajSliku()
 	{
 		KontroloriOS.SendMessage("ChoosePicture");
+		PozoviAktivnost("pickImage");
+	}
+
+	void PozoviAktivnost(string metod, params object[] args){
 		using(AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer")){
             using(AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity")){
-				jo.Call("pickImage");
+                jo.Call(metod,args);
             }
 		}
 	}
 	
 	public void KupiSve(){
+		PozoviAktivnost("KupiSve");
 	}
 
 	public void KupiMecku2(){
+		PozoviAktivnost("KupiMecku2");
 	}
 
 	public void KupiMecku3(){
+		PozoviAktivnost("KupiMecku3");
 	}
 
 	public void KupiMecku4(){
+		PozoviAktivnost("KupiMecku4");
 	}
 
 	public void PutanjaSlike(string path){
