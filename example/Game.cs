@@ -125,7 +125,8 @@ public static class Game
         if (mesh != null) text.Append(" text \"").Append(mesh.text.Replace("\n", "\\n")).Append('"');
         var renderer = t.GetComponent<Renderer>();
         if (renderer != null && renderer.material.mainTexture != null) text.Append(" texture ").Append(renderer.material.mainTexture.name);
-        if (renderer is SpriteRenderer sprite && sprite.sprite != null) text.Append(" sprite ").Append(sprite.sprite.name);
+        if (renderer is SpriteRenderer sprite && sprite.sprite != null)
+            text.Append(" sprite ").Append(sprite.sprite.name).Append(' ').Append(sprite.sprite.texture.width).Append('x').Append(sprite.sprite.texture.height);
         text.Append('\n');
         for (int i = 0; i < t.childCount; i++) Describe(t.GetChild(i), depth + 1, text);
     }

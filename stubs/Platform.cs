@@ -202,7 +202,8 @@ namespace UnityEngine
             {
                 string path = url.Substring("file://".Length);
                 while (path.StartsWith("//", StringComparison.Ordinal)) path = path.Substring(1);
-                return File.ReadAllBytesAsync(path);
+                try { return File.ReadAllBytesAsync(path); }
+                catch (Exception e) { return Task.FromException<byte[]>(e); } // a missing file is the download's error
             }
             if (url.StartsWith("http://", StringComparison.Ordinal) || url.StartsWith("https://", StringComparison.Ordinal))
                 return http.GetByteArrayAsync(url);
