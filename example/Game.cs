@@ -123,11 +123,14 @@ public static class Game
         text.Append(' ', 2 * depth).Append(t.name).Append(" at ").Append(t.position).Append(" scale ").Append(t.localScale);
         var mesh = t.GetComponent<TextMesh>();
         if (mesh != null) text.Append(" text \"").Append(mesh.text.Replace("\n", "\\n")).Append('"');
+        if (t.localRotation.eulerAngles.z != 0) text.Append(" turned ").Append(t.localRotation.eulerAngles.z.ToString("0.#", CultureInfo.InvariantCulture));
         var renderer = t.GetComponent<Renderer>();
-        if (renderer != null && renderer.material.mainTexture != null) text.Append(" texture ").Append(renderer.material.mainTexture.name);
-        if (renderer is SpriteRenderer sprite && sprite.sprite != null)
-            text.Append(" sprite ").Append(sprite.sprite.name).Append(' ').Append(sprite.sprite.texture.width).Append('x').Append(sprite.sprite.texture.height);
+        if (renderer != null && renderer.material.mainTexture != null) text.Append(" texture ").Append(Named(renderer.material.mainTexture));
+        if (renderer is SpriteRenderer sprite && sprite.sprite != null) text.Append(" sprite ").Append(Named(sprite.sprite.texture));
         text.Append('\n');
         for (int i = 0; i < t.childCount; i++) Describe(t.GetChild(i), depth + 1, text);
     }
+
+    // An image by its name, else (a picture loaded at run time) by its size.
+    static string Named(Texture image) => image.name != "" ? image.name : image.width + "x" + image.height;
 }
