@@ -59,7 +59,7 @@ namespace UnityEngine
         public static void TouchDown(params Vector2[] points)
         {
             foreach (var p in points)
-                Input.touches.Add(new Touch { fingerId = Input.touches.Count, position = p, phase = TouchPhase.Began });
+                Input.touches.Add(new Touch { position = p, phase = TouchPhase.Began });
         }
 
         /// <summary>The fingers move by these screen distances over the next frame.</summary>
@@ -68,7 +68,7 @@ namespace UnityEngine
             for (int i = 0; i < deltas.Length && i < Input.touches.Count; i++)
             {
                 var t = Input.touches[i];
-                Input.touches[i] = new Touch { fingerId = t.fingerId, position = new Vector2(t.position.x + deltas[i].x, t.position.y + deltas[i].y), phase = TouchPhase.Moved };
+                Input.touches[i] = new Touch { position = new Vector2(t.position.x + deltas[i].x, t.position.y + deltas[i].y), phase = TouchPhase.Moved };
             }
         }
 
@@ -76,7 +76,7 @@ namespace UnityEngine
         public static void TouchUp()
         {
             for (int i = 0; i < Input.touches.Count; i++)
-                Input.touches[i] = new Touch { fingerId = Input.touches[i].fingerId, position = Input.touches[i].position, phase = TouchPhase.Ended };
+                Input.touches[i] = new Touch { position = Input.touches[i].position, phase = TouchPhase.Ended };
         }
 
         /// <summary>The back key comes up in the next frame.</summary>

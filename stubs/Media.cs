@@ -102,7 +102,6 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material shared;
-        public bool enabled { get; set; } = true;
         public Material material { get => shared ??= new Material(name); set => shared = value; }
     }
 

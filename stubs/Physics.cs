@@ -7,7 +7,6 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public bool orthographic { get; set; } = true;
         public float orthographicSize { get; set; } = 5;
         public float nearClipPlane { get; set; } = 0.3f;
         public float aspect => Screen.width / (float)Screen.height;

@@ -54,7 +54,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId { get; internal set; }
         public Vector2 position { get; internal set; }
         public TouchPhase phase { get; internal set; }
     }
@@ -82,7 +81,7 @@ namespace UnityEngine
         {
             if (touches.Count > 0) lastMouse = touches[0].position;
             touches.RemoveAll(t => t.phase == TouchPhase.Ended);
-            for (int i = 0; i < touches.Count; i++) touches[i] = new Touch { fingerId = touches[i].fingerId, position = touches[i].position, phase = TouchPhase.Stationary };
+            for (int i = 0; i < touches.Count; i++) touches[i] = new Touch { position = touches[i].position, phase = TouchPhase.Stationary };
             backKey = false;
         }
     }
