@@ -93,20 +93,9 @@ public static class Game
             return false;
         }
         var camera = Camera.main;
-        var points = new[] { CentreOf(target), secondFinger }.Where(p => p != null).Select(p => (Vector2)camera.WorldToScreenPoint(p.Value));
+        var points = new[] { Host.CentreOf(target), secondFinger }.Where(p => p != null).Select(p => (Vector2)camera.WorldToScreenPoint(p.Value));
         Host.TouchDown(points.ToArray());
         return true;
-    }
-
-    /// <summary>The centre of the object's collider (3D, else 2D), else its position.</summary>
-    public static Vector3 CentreOf(GameObject g)
-    {
-        var t = g.transform;
-        var box = g.GetComponent<BoxCollider>();
-        if (box != null) return t.position + Vector3.Scale(t.lossyScale, box.center);
-        var box2D = g.GetComponent<BoxCollider2D>();
-        if (box2D != null) return t.position + Vector3.Scale(t.lossyScale, box2D.offset);
-        return t.position;
     }
 
     /// <summary>What the screen would show: the active objects with their texts, textures, sprites, positions and scales.</summary>

@@ -55,6 +55,10 @@ namespace UnityEngine
 
         internal static void LoadLevel(string name) => pendingLevel = name;
 
+        /// <summary>Where a finger lands on an object: the centre of its box collider (3D, else 2D), else its position.</summary>
+        public static Vector3 CentreOf(GameObject g) =>
+            g.GetComponent<BoxCollider>()?.WorldCenter ?? g.GetComponent<BoxCollider2D>()?.WorldCenter ?? g.transform.position;
+
         /// <summary>Fingers go down at these screen points: their phase is Began for the next frame.</summary>
         public static void TouchDown(params Vector2[] points)
         {
