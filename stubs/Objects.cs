@@ -1,6 +1,6 @@
 // Stand-in for Unity's object model (UnityEngine): objects, game objects, components, transforms and
 // scripts, with only the members that the game's scripts call, each doing the plain thing Unity does.
-// This is not Unity; the host side (scenes, frames, input) is in Host.cs. See DESIGN.md.
+// This is not Unity; the host side (scenes, frames, input) is in Host.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
