@@ -76,11 +76,12 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Every finger lifts in the next frame.</summary>
-        public static void TouchUp()
+        /// <summary>These fingers (by touch index), else every finger, lift in the next frame.</summary>
+        public static void TouchUp(params int[] fingers)
         {
             for (int i = 0; i < Input.touches.Count; i++)
-                Input.touches[i] = new Touch { position = Input.touches[i].position, phase = TouchPhase.Ended };
+                if (fingers.Length == 0 || fingers.Contains(i))
+                    Input.touches[i] = new Touch { position = Input.touches[i].position, phase = TouchPhase.Ended };
         }
 
         /// <summary>The back key comes up in the next frame.</summary>

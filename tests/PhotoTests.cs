@@ -85,5 +85,10 @@ public class PhotoTests : Play
         Assert.Equal(45, Monster.rotation.eulerAngles.z, 3);
         Run("move 0 0 100 0", "up");
         Assert.Equal(20, Monster.localScale.x, 3);
+
+        Run("down PivotMonster 6 1");
+        Host.TouchUp(0);
+        Run("wait 0.1");
+        Assert.DoesNotContain(Host.Printed, line => line.StartsWith("Exception"));
     }
 }

@@ -66,7 +66,7 @@ public class PomerajMecku : MonoBehaviour
         {
             Mecka.position = PocetnaPozicijaMecka + (Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position) - PozicijaPrviTouch);
         }
-        else if (DvaDole == true)
+        else if (DvaDole == true && Input.touchCount > 1)
         {
             float SdrugeTacke = Vector3.Distance(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position), Camera.main.ScreenToWorldPoint(Input.GetTouch(1).position));
             float Skala = (SdrugeTacke * PocetniScale) / PocetnoRastojanje;
