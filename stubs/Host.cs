@@ -263,6 +263,7 @@ namespace UnityEngine
                 if (c is MonoBehaviour b) StopCoroutines(b);
                 return;
             }
+            if (!(o is GameObject) && !(o is Component)) { o.destroyed = true; return; } // a texture or other asset
             var g = (o as GameObject) ?? ((Component)o).gameObject;
             Deactivate(g);
             if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);

@@ -63,8 +63,11 @@ public class PhotoTests : Play
         File.WriteAllBytes(file, new Texture2D(200, 100).EncodeToPNG());
         Run("pick " + file, "wait 0.1");
         Assert.True(Active("SlikaKamera"));
-        Assert.Equal(200, Get<Renderer>("SlikaPrava").material.mainTexture.width);
+        var first = Get<Renderer>("SlikaPrava").material.mainTexture;
+        Assert.Equal(200, first.width);
         Assert.Equal(200 * 18f / 100, Picture.localScale.x, 3);
+        Run("pick " + file, "wait 0.1");
+        Assert.False(first, "the picture it replaces is released");
 
         Run("click DoneDugme", "wait 0.1");
         Assert.True(Printed("Android: Eclipse_Reklame(Done!)"));

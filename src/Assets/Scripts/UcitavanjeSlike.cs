@@ -17,6 +17,7 @@ public class UcitavanjeSlike : MonoBehaviour {
 	public GameObject Dugmici;
 	public GameObject dodaci, ButtonCom;
 	private string rez = string.Empty, putanja = string.Empty;
+	private Texture2D ucitana;
 
 	void OnEnable () {
 
@@ -138,15 +139,18 @@ public class UcitavanjeSlike : MonoBehaviour {
 		 if(!string.IsNullOrEmpty(www.error))
 		 {
 			www.Dispose();
+			Destroy(teks);
 			yield break;
 		 }
 
 		www.LoadImageIntoTexture(teks);
 		SlikaPrava.transform.localRotation = Quaternion.Euler(0, 0, 0);
 		
-		SlikaPrava.transform.localScale = new Vector3(www.texture.width*18f/www.texture.height, SlikaPrava.transform.localScale.y, SlikaPrava.transform.localScale.z);
+		SlikaPrava.transform.localScale = new Vector3(teks.width*18f/teks.height, SlikaPrava.transform.localScale.y, SlikaPrava.transform.localScale.z);
 		SlikaGame.SetActive(true);
 		Slika.mainTexture = teks;
+		Destroy(ucitana);
+		ucitana = teks;
 		www.Dispose();
 
 	}
