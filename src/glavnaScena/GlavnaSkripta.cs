@@ -416,11 +416,10 @@ public class GlavnaSkripta : MonoBehaviour
 		GameObject ButEl4= GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem4/Icon");
 		GameObject ButEl5= GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem5/Icon");
 		
-		string path=getIconPath();
 	
 		if(ButEl1&&ButEl2&&ButEl3&&ButEl4&&ButEl5)
 		{
-			Sprite[] textures=(Sprite[])Resources.LoadAll<Sprite>(getIconPath());
+			Sprite[] textures=Resources.LoadAll<Sprite>(getIconPath());
 			
 			if(LeftOrRight==0)
 			{
@@ -449,7 +448,7 @@ public class GlavnaSkripta : MonoBehaviour
 		}
 		else if(LeftOrRight==1)
 		{
-			return brPredmeta+=5;
+			return brPredmeta+5;
 		}
 		return 0;
 	}

@@ -45,7 +45,7 @@ public class FB_Manager : MonoBehaviour {
             lastResponse = "Login was successful!";
         }
         SharePhoto();
-        Debug.Log(lastResponse.ToString());
+        Debug.Log(lastResponse);
     }
     void CallFBLogout()
     {

@@ -31,13 +31,7 @@ public class MyAtlas: MonoBehaviour {
      
         
         
-        Mesh M1 = new Mesh();
-        MeshFilter MF1 = new MeshFilter();
-
-        MF1 = (MeshFilter)gameObject.GetComponent("MeshFilter");
-        M1 = MF1.mesh;
-        
-        M1.uv = new Vector2[] { uvv1, uvv2, uvv4, uvv3 };
+        GetComponent<MeshFilter>().mesh.uv = new Vector2[] { uvv1, uvv2, uvv4, uvv3 };
         
        
     }

@@ -70,7 +70,7 @@ Dictionary<string, IgraPodaci> igreWeb = new Dictionary<string, IgraPodaci>();
 
                 bDopuniListuSlika = true;
 
-                System.IO.DirectoryInfo putanjaIgraca = System.IO.Directory.CreateDirectory(moreGamesDataPath);
+                System.IO.Directory.CreateDirectory(moreGamesDataPath);
 
             }
             catch

@@ -20,11 +20,7 @@ public class Atlas : MonoBehaviour
         uvv3.x = (kolona + duzina) * (1 / Tiles); uvv3.y = (red + visina) * (1 / Tiles);
         uvv4.x = kolona * (1 / Tiles); uvv4.y = (red + visina) * (1 / Tiles);
 
-        Mesh m = new Mesh();
-        MeshFilter mf = new MeshFilter();
-        mf = (MeshFilter)gameObject.GetComponent("MeshFilter");
-        m = mf.mesh;
-        m.uv = new Vector2[] { uvv1, uvv2, uvv4, uvv3 };
+        GetComponent<MeshFilter>().mesh.uv = new Vector2[] { uvv1, uvv2, uvv4, uvv3 };
         Destroy(this);
     }
 }

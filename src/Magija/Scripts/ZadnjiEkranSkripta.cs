@@ -23,7 +23,6 @@ public class ZadnjiEkranSkripta : MonoBehaviour
     string putanja = string.Empty;
     string rez = string.Empty;
 
-    string path = string.Empty;
     public SoundHolderGlavna zvuci;
 
     public GameObject ButtonCom;
@@ -59,7 +58,6 @@ public class ZadnjiEkranSkripta : MonoBehaviour
         PlayerPrefs.SetInt("brojka", brojka);
 
         putanja = Application.persistentDataPath + "/Monster Dress Up/Photo0" + brojka.ToString() + ".png";
-        path = Application.persistentDataPath + "/Monster Dress Up";
 
         Debug.Log("Poruka Unity:" + putanja);
 

@@ -23,10 +23,6 @@ public class PrevodiPrvaScena : MonoBehaviour {
         }
             XmlDocument xmldoc = new XmlDocument();
         xmldoc.LoadXml(aset.ToString());
-        int brojac;
-
-        brojac = xmldoc.FirstChild.ChildNodes.Count; 
-
         XmlNode Preview = xmldoc.FirstChild;                //ovde imamo pristup mapi
         Tekstovi[0].text = Preview.ChildNodes[13].InnerText;
         Tekstovi[1].text = Preview.ChildNodes[15].InnerText;
