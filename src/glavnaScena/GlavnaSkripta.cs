@@ -11,7 +11,7 @@ public class GlavnaSkripta : MonoBehaviour
 	public GameObject Zavesa;
 	public MenjajTeksturu Menjaj;
 	public PromeniPozadinu MenjajPozadinu;
-	public static int test=0;
+	public static int stanjeDugmica=0;
 
 	public GameObject DugmiciHolder;
 	public GameObject PrvaGrupa;
@@ -41,7 +41,7 @@ public class GlavnaSkripta : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		test=0;
+		stanjeDugmica=0;
 		if (PlayerPrefs.GetInt ("muzika") != 1)//zvuk regulisan
 		{
 			AudioSource[] ass=poz1.GetComponents<AudioSource>();
@@ -280,7 +280,7 @@ public class GlavnaSkripta : MonoBehaviour
 				{
 					zvuci.PustiZvukDugme();
 					ButtonCom.SendMessage("ButtonClick","Scena"+MedvedRedniBroj+"***"+rez2);
-					test=0;
+					stanjeDugmica=0;
 					StartCoroutine(IdiNaGlavni());
 				}
 				else if(rez2=="Dugme8Kamera")
@@ -332,8 +332,8 @@ public class GlavnaSkripta : MonoBehaviour
 					int odevniPredmet=BrOdevnogPredmeta(RedniBrPredmeta);
 					Menjaj.Promeni(KojiOdevniPredmet,odevniPredmet,false);
 					Efekti.Emit(4);
-					GameObject z = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem1");
-					z.GetComponent<Animator>().SetTrigger("click");
+					GameObject dugme = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem1");
+					dugme.GetComponent<Animator>().SetTrigger("click");
 					zvuci.PlayClick();
 					ButtonCom.SendMessage("ButtonClick","Scena"+MedvedRedniBroj+"***"+rez2);
 				}
@@ -343,8 +343,8 @@ public class GlavnaSkripta : MonoBehaviour
 					int odevniPredmet=BrOdevnogPredmeta(RedniBrPredmeta);
 					Menjaj.Promeni(KojiOdevniPredmet,odevniPredmet,false);
 					Efekti.Emit(4);
-					GameObject z = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem2");
-					z.GetComponent<Animator>().SetTrigger("click");
+					GameObject dugme = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem2");
+					dugme.GetComponent<Animator>().SetTrigger("click");
 					zvuci.PlayClick();
 					ButtonCom.SendMessage("ButtonClick","Scena"+MedvedRedniBroj+"***"+rez2);
 				}
@@ -354,8 +354,8 @@ public class GlavnaSkripta : MonoBehaviour
 					int odevniPredmet=BrOdevnogPredmeta(RedniBrPredmeta);
 					Menjaj.Promeni(KojiOdevniPredmet,odevniPredmet,false);
 					Efekti.Emit(4);
-					GameObject z = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem3");
-					z.GetComponent<Animator>().SetTrigger("click");
+					GameObject dugme = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem3");
+					dugme.GetComponent<Animator>().SetTrigger("click");
 					zvuci.PlayClick();
 					ButtonCom.SendMessage("ButtonClick","Scena"+MedvedRedniBroj+"***"+rez2);
 				}
@@ -365,8 +365,8 @@ public class GlavnaSkripta : MonoBehaviour
 					int odevniPredmet=BrOdevnogPredmeta(RedniBrPredmeta);
 					Menjaj.Promeni(KojiOdevniPredmet,odevniPredmet,false);
 					Efekti.Emit(4);
-					GameObject z = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem4");
-					z.GetComponent<Animator>().SetTrigger("click");
+					GameObject dugme = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem4");
+					dugme.GetComponent<Animator>().SetTrigger("click");
 					zvuci.PlayClick();
 					ButtonCom.SendMessage("ButtonClick","Scena"+MedvedRedniBroj+"***"+rez2);
 				}
@@ -376,8 +376,8 @@ public class GlavnaSkripta : MonoBehaviour
 					int odevniPredmet=BrOdevnogPredmeta(RedniBrPredmeta);
 					Menjaj.Promeni(KojiOdevniPredmet,odevniPredmet,false);
 					Efekti.Emit(4);
-					GameObject z = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem5");
-					z.GetComponent<Animator>().SetTrigger("click");
+					GameObject dugme = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem5");
+					dugme.GetComponent<Animator>().SetTrigger("click");
 					zvuci.PlayClick();
 					ButtonCom.SendMessage("ButtonClick","Scena"+MedvedRedniBroj+"***"+rez2);
 				}
@@ -486,16 +486,16 @@ public class GlavnaSkripta : MonoBehaviour
 	
 	void DugmiciGraveAnim()
 	{
-		GameObject z = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem1");
-		z.GetComponent<Animator>().SetTrigger("Grave1Up");
-		GameObject Fb = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem2");
-		Fb.GetComponent<Animator>().SetTrigger("Grave2Up");
-		GameObject Fq = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem3");
-		Fq.GetComponent<Animator>().SetTrigger("Grave3Up");
-		GameObject Fe = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem4");
-		Fe.GetComponent<Animator>().SetTrigger("Grave4Up");
-		GameObject Fw = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem5");
-		Fw.GetComponent<Animator>().SetTrigger("Grave5Up");
+		GameObject dugme1 = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem1");
+		dugme1.GetComponent<Animator>().SetTrigger("Grave1Up");
+		GameObject dugme2 = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem2");
+		dugme2.GetComponent<Animator>().SetTrigger("Grave2Up");
+		GameObject dugme3 = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem3");
+		dugme3.GetComponent<Animator>().SetTrigger("Grave3Up");
+		GameObject dugme4 = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem4");
+		dugme4.GetComponent<Animator>().SetTrigger("Grave4Up");
+		GameObject dugme5 = GameObject.Find("Dugmici/DugmiciHolder/DugmiciElementi/ButtonElem5");
+		dugme5.GetComponent<Animator>().SetTrigger("Grave5Up");
 	}
 
 	void DugmiciElemBehaviour(int dugmiciElem)
@@ -521,13 +521,13 @@ public class GlavnaSkripta : MonoBehaviour
 		GameObject objSave = GameObject.Find("Dugmici/DesnoDugmici/Dugme11Save");
 		GameObject objPozadina = GameObject.Find("Dugmici/DesnoDugmici/Dugme7Pozadine");
 		GameObject objMenu = GameObject.Find("Dugmici/DesnoDugmici/Dugme9Home");
-		if(test == 0)
+		if(stanjeDugmica == 0)
 		{
 			objKam.GetComponent<Animator>().SetTrigger("dole");
 			objPozadina.GetComponent<Animator>().SetTrigger("dole");
 			objSave.GetComponent<Animator>().SetTrigger("dole");
 			objMenu.GetComponent<Animator>().SetTrigger("levo");
-			test=1;
+			stanjeDugmica=1;
 		}
 		else
 		{
@@ -535,7 +535,7 @@ public class GlavnaSkripta : MonoBehaviour
 			objPozadina.GetComponent<Animator>().SetTrigger("gore");
 			objSave.GetComponent<Animator>().SetTrigger("gore");
 			objMenu.GetComponent<Animator>().SetTrigger("desno");
-			test=0;
+			stanjeDugmica=0;
 		}
 	}
 		

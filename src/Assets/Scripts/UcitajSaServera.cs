@@ -11,7 +11,7 @@ public class UcitajSaServera : MonoBehaviour {
     public string xmlName = "banner.xml";
     bool bGreskaWeb;
 
-    public static string test = string.Empty;
+    public static string stanjeXML = string.Empty;
 	
 	XmlDocument xmlDocWeb;
 	XmlDocument xmlDocLoc;
@@ -59,7 +59,7 @@ Dictionary<string, IgraPodaci> igreWeb = new Dictionary<string, IgraPodaci>();
             catch
             {
                 bPostojiLokalniXML = false;
-                test = "\nNE POSTOJI LOKALNI XML";
+                stanjeXML = "\nNE POSTOJI LOKALNI XML";
             }
         }
         else
@@ -75,7 +75,7 @@ Dictionary<string, IgraPodaci> igreWeb = new Dictionary<string, IgraPodaci>();
             }
             catch
             {
-                test = "\nNE POSTOJI LOKALNI DIR";
+                stanjeXML = "\nNE POSTOJI LOKALNI DIR";
             }
         }
 
@@ -130,7 +130,7 @@ Dictionary<string, IgraPodaci> igreWeb = new Dictionary<string, IgraPodaci>();
             writer.Close();
             Debug.Log("ZAMENA LOKALNOG XML FAJLA");
             igre = igreWeb;
-            test = "\nZAMENA XML";
+            stanjeXML = "\nZAMENA XML";
         }
         catch
         {

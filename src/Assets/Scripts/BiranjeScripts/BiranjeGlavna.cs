@@ -47,7 +47,7 @@ public class BiranjeGlavna : MonoBehaviour
     // Use this for initialization
     private void Awake()
     {
-        GlavnaSkripta.test = 0;
+        GlavnaSkripta.stanjeDugmica = 0;
 
         float screennaspect = Camera.main.aspect;
         if (screennaspect > 1.33f && screennaspect < 1.77f && screennaspect != 1.6f)
