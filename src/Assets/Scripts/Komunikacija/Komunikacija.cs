@@ -40,8 +40,7 @@ public class Komunikacija : MonoBehaviour {
 
 
     public void GetLanguage() {
-        string loc = "local_en";
-        PlayerPrefs.SetString("jezik", loc);
+        PlayerPrefs.SetString("jezik", "local_en");
      
     }
 
