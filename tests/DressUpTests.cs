@@ -76,10 +76,14 @@ public class DressUpTests : Play
         Run("click PozadinaMenjajj", "click Dugme7Pozadine", "click Dugme7Pozadine", "click Dugme7Pozadine", "click Dugme7Pozadine");
         Assert.Equal("1", Get<Renderer>("Pozadina").material.mainTexture.name);
 
+        var parts = new[] { "Kapa", "Naocare", "Bluza", "Pantalone", "Cipele", "Dodatak", "Ogrlica" };
         Run("click Dugme10Shuffle", "wait 1");
-        Assert.All(new[] { "Kapa", "Naocare", "Bluza", "Pantalone", "Cipele", "Dodatak", "Ogrlica" },
+        Assert.All(parts,
             part => Assert.NotEqual("Prazna", Worn(part)));
         Assert.Equal(10, Get<ParticleSystem>("Efekti").particleCount);
+
+        var worn = Enumerable.Range(0, 20).SelectMany(_ => { Run("click Dugme10Shuffle", "wait 1"); return parts.Select(Worn).ToList(); });
+        Assert.Contains("10", worn.ToList()); // 140 draws of 1..10
     }
 
     [Fact]

@@ -541,13 +541,13 @@ public class GlavnaSkripta : MonoBehaviour
 		
 	IEnumerator Shuffle()
 	{
-		int randomOdevniPred1 = UnityEngine.Random.Range(1, 10);
-		int randomOdevniPred2 = UnityEngine.Random.Range(1, 10);
-		int randomOdevniPred3 = UnityEngine.Random.Range(1, 10);
-		int randomOdevniPred4 = UnityEngine.Random.Range(1, 10);
-		int randomOdevniPred5 = UnityEngine.Random.Range(1, 10);
-		int randomOdevniPred6 = UnityEngine.Random.Range(1, 10);
-		int randomOdevniPred7 = UnityEngine.Random.Range(1, 10);
+		int randomOdevniPred1 = UnityEngine.Random.Range(1, 11);
+		int randomOdevniPred2 = UnityEngine.Random.Range(1, 11);
+		int randomOdevniPred3 = UnityEngine.Random.Range(1, 11);
+		int randomOdevniPred4 = UnityEngine.Random.Range(1, 11);
+		int randomOdevniPred5 = UnityEngine.Random.Range(1, 11);
+		int randomOdevniPred6 = UnityEngine.Random.Range(1, 11);
+		int randomOdevniPred7 = UnityEngine.Random.Range(1, 11);
 
 		Menjaj.Promeni(0, randomOdevniPred1,true);//glava
 		yield return new WaitForSeconds(0.1f);
