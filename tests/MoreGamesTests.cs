@@ -71,6 +71,16 @@ public class MoreGamesTests : Play
     }
 
     [Fact]
+    public void AMalformedLocalListIsCountedMissingAndItsFileClosed()
+    {
+        Directory.CreateDirectory(Path.Combine(Data, "MoreGamesData"));
+        File.WriteAllText(Local("banner.xml"), "<draleTec><Igra>");
+        Start("file://" + Data + "/nowhere/");
+        Assert.Equal("\nNE POSTOJI LOKALNI XML", UcitajSaServera.stanjeXML);
+        using (new FileStream(Local("banner.xml"), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+    }
+
+    [Fact]
     public void AnImageNameThatLeavesTheFolderIsNeitherFetchedNorRead()
     {
         string address = Serve("ok.png");

@@ -47,12 +47,12 @@ Dictionary<string, IgraPodaci> igreWeb = new Dictionary<string, IgraPodaci>();
         {
             try
             {
-                System.IO.StreamReader fajlXMLLokalni = new System.IO.StreamReader(moreGamesDataPath + xmlName);
-
-                xmlDocLoc = new XmlDocument();
-                xmlDocLoc.XmlResolver = null;
-                xmlDocLoc.LoadXml(fajlXMLLokalni.ReadToEnd());
-                fajlXMLLokalni.Close();
+                using (System.IO.StreamReader fajlXMLLokalni = new System.IO.StreamReader(moreGamesDataPath + xmlName))
+                {
+                    xmlDocLoc = new XmlDocument();
+                    xmlDocLoc.XmlResolver = null;
+                    xmlDocLoc.LoadXml(fajlXMLLokalni.ReadToEnd());
+                }
                 ParseGameInfoLocal(xmlDocLoc.SelectNodes("draleTec/Igra"));
                 Debug.Log("LOC" + igre.Count);
             }
@@ -125,9 +125,8 @@ Dictionary<string, IgraPodaci> igreWeb = new Dictionary<string, IgraPodaci>();
             XmlWriterSettings settings = new XmlWriterSettings();
             settings.Indent = true;
             File.Delete(moreGamesDataPath+ xmlName);
-            XmlWriter writer = XmlWriter.Create(moreGamesDataPath + xmlName, settings);
-            xmlDocWeb.Save(writer);
-            writer.Close();
+            using (XmlWriter writer = XmlWriter.Create(moreGamesDataPath + xmlName, settings))
+                xmlDocWeb.Save(writer);
             Debug.Log("ZAMENA LOKALNOG XML FAJLA");
             igre = igreWeb;
             stanjeXML = "\nZAMENA XML";
