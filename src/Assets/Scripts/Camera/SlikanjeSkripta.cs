@@ -101,6 +101,7 @@ public class SlikanjeSkripta : MonoBehaviour {
 
 		}
 		catch (System.Exception e) { Debug.Log(e.ToString());
+					yield break;
 					} 
 		
 	
