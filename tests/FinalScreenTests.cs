@@ -34,14 +34,13 @@ public class FinalScreenTests : Play
     }
 
     [Fact]
-    public void FacebookRefusesSignInAndThePostCarriesTheImage()
+    public void FacebookRefusesSignInAndNothingIsPosted()
     {
         Save();
         Run("click Dugme1Facebook");
         Assert.True(Printed("FB.Init completed: Is user logged in? False"));
         Assert.True(Printed("Error Response:\nFacebook sign-in is not available (stand-in): not logged in"));
-        long size = new FileInfo(Photo(1)).Length;
-        Assert.True(Printed("Result: {\"error\":\"POST me/photos refused: not logged in (form of " + size + " bytes)\"}"));
+        Assert.DoesNotContain(Host.Printed, l => l.Contains("me/photos"));
     }
 
     [Fact]

@@ -18,6 +18,7 @@ public class FB_Manager : MonoBehaviour {
         {
             CallFBLogin();
         }
+        else SharePhoto();
     }
 
     void OnHideUnity(bool isGameShown)
@@ -43,8 +44,8 @@ public class FB_Manager : MonoBehaviour {
         else
         {
             lastResponse = "Login was successful!";
+            SharePhoto();
         }
-        SharePhoto();
         Debug.Log(lastResponse);
     }
     void CallFBLogout()
@@ -78,7 +79,8 @@ public class FB_Manager : MonoBehaviour {
 
             FB.API("me/photos", Facebook.HttpMethod.POST, delegate(FBResult r) { Debug.Log("Result: " + r.Text); }, wwwForm);
         }
-        catch {          
+        catch (System.Exception e) {
+            Debug.Log("Error Response:\n" + e.Message);
         }
     }
 }
