@@ -81,6 +81,19 @@ public class MoreGamesTests : Play
     }
 
     [Fact]
+    public void ABannerWithoutItsImageIsNotClickableAndTheNextOpensItsOwnGame()
+    {
+        string address = Serve("a.png", "b.png");
+        File.Delete(Path.Combine(Data, "srv", "s", "a.png"));
+        Start(address);
+        Run("click DugmeMG", "wait 0.2");
+        Assert.Contains(Host.Printed, l => l.StartsWith("ERROR: ") && l.Contains(Local("a.png")));
+        Assert.False(Container.GetChild(0).GetComponent<BoxCollider>().enabled);
+        Run("click 1");
+        Assert.True(Printed("OpenURL: https://games.example/1"));
+    }
+
+    [Fact]
     public void AnImageNameThatLeavesTheFolderIsNeitherFetchedNorRead()
     {
         string address = Serve("ok.png");

@@ -100,11 +100,13 @@ public class PodesiMoreGamesWWW : MonoBehaviour {
                 bbc.center = bmp.bounds.center;
                 bbc.size = bmp.bounds.size;
                 Debug.Log("BOX BOUNDS SIZE " + bbc.size);
-                br_banner++;
             }
-            catch
+            catch (System.Exception e)
             {
+                Debug.Log("ERROR: " + e.Message);
+                bbc.enabled = false;
             }
+            br_banner++;
             kolonaBroj++;
         }
 
