@@ -82,8 +82,8 @@ public class DressUpTests : Play
             part => Assert.NotEqual("Prazna", Worn(part)));
         Assert.Equal(10, Get<ParticleSystem>("Efekti").particleCount);
 
-        var worn = Enumerable.Range(0, 20).SelectMany(_ => { Run("click Dugme10Shuffle", "wait 1"); return parts.Select(Worn).ToList(); });
-        Assert.Contains("10", worn.ToList()); // 140 draws of 1..10
+        var worn = Enumerable.Range(0, 20).SelectMany(_ => { Run("click Dugme10Shuffle", "wait 1"); return parts.Select(Worn).ToList(); }).ToList();
+        Assert.Contains("10", worn); // 140 draws of 1..10
     }
 
     [Fact]

@@ -77,6 +77,7 @@ public class MoreGamesTests : Play
         File.WriteAllText(Local("banner.xml"), "<draleTec><Igra>");
         Start("file://" + Data + "/nowhere/");
         Assert.Equal("\nNE POSTOJI LOKALNI XML", UcitajSaServera.stanjeXML);
+        // An exclusive open fails while a reader of the list is left open.
         using (new FileStream(Local("banner.xml"), FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
     }
 
